@@ -177,7 +177,7 @@ public class AdsManager : MonoBehaviour
     }
 
     public void LoadVungleDefault() {
-        Vungle.loadAd(placementIdList[1]);
+        Vungle.loadAd(placementIdList[0]);
     }
     public void VungleDefault()
     {
@@ -320,6 +320,22 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobSmallBannerTopRight()
     {
+        string adUnitId = AdsManager.AdmobBannerIdTop;
+
+        if (bannerView1 != null)
+        {
+            bannerView1.Destroy();
+        }
+
+        bannerView1 = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopRight);
+
+        bannerView1.OnAdLoaded += HandleAdLoaded;
+        bannerView1.OnAdFailedToLoad += HandleAdFailedToLoad;
+        bannerView1.OnAdOpening += HandleAdOpened;
+        bannerView1.OnAdClosed += HandleAdClosed;
+        bannerView1.OnAdLeavingApplication += HandleAdLeftApplication;
+
+        bannerView1.LoadAd(CreateAdRequest());
     }
 
     public void ShowAdmobSmallBannerTopLeft()
@@ -352,7 +368,7 @@ public class AdsManager : MonoBehaviour
 
     public void ShowAdmobBannerAtBottom()
     {
-        string adUnitId = AdsManager.AdmobBannerIdTop;
+        string adUnitId = AdsManager.AdmobBannerIdBottom;
 
       
         if (bannerView != null)
@@ -545,6 +561,10 @@ public class AdsManager : MonoBehaviour
         if (rewardBasedVideo.IsLoaded())
         {
             rewardBasedVideo.Show();
+        }
+        else
+        {
+            show = true;
         }
 
     }

@@ -87,5 +87,6 @@ public class AdInitialization : MonoBehaviour
 
     private void ShowGameLoading()
     {
+        AdsManager.Instance.ShowGameLoadingAds();
     }
 }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -67,7 +68,10 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            var component = new T();
+            var component = (T)RuntimeHelpers.GetUninitializedObject(typeof(T));
+            Screen.constructing = true;
+            UnityHost.Send(component, typeof(T).GetConstructor(Type.EmptyTypes));
+            Screen.constructing = false;
             component.gameObject = this;
             foreach (var field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
@@ -110,10 +114,35 @@ namespace UnityEngine
         }
     }
 
+    public class UnityException : Exception
+    {
+        public UnityException(string message) : base(message)
+        {
+        }
+    }
+
     public static class Screen
     {
-        public static int width = 1280;
-        public static int height = 720;
+        internal static bool constructing;
+
+        public static int width
+        {
+            get { return Allowed("get_width", 1280); }
+        }
+
+        public static int height
+        {
+            get { return Allowed("get_height", 720); }
+        }
+
+        private static int Allowed(string name, int value)
+        {
+            if (constructing)
+            {
+                throw new UnityException(name + " is not allowed to be called from a MonoBehaviour constructor (or instance field initializer), call it in Awake or Start instead.");
+            }
+            return value;
+        }
     }
 
     public static class Time
@@ -143,7 +172,7 @@ namespace UnityEngine
 
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
         {
-            Console.WriteLine("GUI window: " + text);
+            Console.WriteLine("GUI window: " + text + " at (" + clientRect.x + ", " + clientRect.y + ") " + clientRect.width + "x" + clientRect.height);
             func(id);
             return clientRect;
         }
@@ -229,9 +258,14 @@ namespace UnityEngine
 
         public static void Send(object target, string methodName)
         {
+            Send(target, target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+        }
+
+        internal static void Send(object target, MethodBase method)
+        {
             try
             {
-                target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, null);
+                method?.Invoke(target, null);
             }
             catch (TargetInvocationException exception)
             {

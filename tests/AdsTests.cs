@@ -181,7 +181,7 @@ public class AdsTests
     {
         var log = Run("AdmobrewardBasedVideoId=", "ShowAdmobRewardBasedVideo", "Ok");
         InOrder(log, "HandleRewardBasedVideoFailedToLoad event received with message: No ad unit id", "> ShowAdmobRewardBasedVideo",
-            "GUI window: Alert", "GUI label: Your Advertisement Can't Load Sucessfully", "GUI button: [Ok]", "> Ok", "GUI button: [Ok] pressed");
+            "GUI window: Alert at (390, 260) 600x150", "GUI label: Your Advertisement Can't Load Sucessfully", "GUI button: [Ok]", "> Ok", "GUI button: [Ok] pressed");
         output.GetStringBuilder().Clear();
         UnityHost.Advance(1f);
         Assert.DoesNotContain("GUI window", output.ToString());

@@ -49,7 +49,7 @@ public class AdsManager : MonoBehaviour
     public static string VungleRewardedId = "REWARDED-PLACEMENT_ID";
 
 
-    private Rect windowRect = new Rect((Screen.width - 500) / 2, (Screen.height - 200) / 2, 600, 150);
+    private Rect windowRect;
     private bool show = false;
     private bool guicheck = true;
 
@@ -109,6 +109,7 @@ public class AdsManager : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
+        windowRect = new Rect((Screen.width - 500) / 2, (Screen.height - 200) / 2, 600, 150);
 
         
         DebugLog("Initializing the Vungle SDK");

@@ -16,7 +16,7 @@ public class AdsManager : MonoBehaviour
     BannerView bannerViewLeft;
     BannerView bannerViewRight;
 
-    BannerView bannerView1;
+    BannerView bannerViewTopRight;
 
     InterstitialAd interstitial;
     NativeExpressAdView nativeExpressAdViewAtBottomLeft;
@@ -323,20 +323,20 @@ public class AdsManager : MonoBehaviour
     {
         string adUnitId = AdsManager.AdmobBannerIdTop;
 
-        if (bannerView1 != null)
+        if (bannerViewTopRight != null)
         {
-            bannerView1.Destroy();
+            bannerViewTopRight.Destroy();
         }
 
-        bannerView1 = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopRight);
+        bannerViewTopRight = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopRight);
 
-        bannerView1.OnAdLoaded += HandleAdLoaded;
-        bannerView1.OnAdFailedToLoad += HandleAdFailedToLoad;
-        bannerView1.OnAdOpening += HandleAdOpened;
-        bannerView1.OnAdClosed += HandleAdClosed;
-        bannerView1.OnAdLeavingApplication += HandleAdLeftApplication;
+        bannerViewTopRight.OnAdLoaded += HandleAdLoaded;
+        bannerViewTopRight.OnAdFailedToLoad += HandleAdFailedToLoad;
+        bannerViewTopRight.OnAdOpening += HandleAdOpened;
+        bannerViewTopRight.OnAdClosed += HandleAdClosed;
+        bannerViewTopRight.OnAdLeavingApplication += HandleAdLeftApplication;
 
-        bannerView1.LoadAd(CreateAdRequest());
+        bannerViewTopRight.LoadAd(CreateAdRequest());
     }
 
     public void ShowAdmobSmallBannerTopLeft()
@@ -582,7 +582,7 @@ public class AdsManager : MonoBehaviour
 
     public void HideAdmobSmallBannerAtTopRight()
     {
-        bannerView1.Hide();
+        bannerViewTopRight.Hide();
     }
 
     public void HideAdmobLargeBannerAtBottomLeft()

@@ -120,9 +120,8 @@ public class AdsManager : MonoBehaviour
         
        
 
-        var appID = androidAppID;
        
-        Vungle.init(appID, placementIdsArray);
+        Vungle.init(androidAppID, placementIdsArray);
         initializeEventHandlers();
         
         Invoke("loadvungle", 3f);
